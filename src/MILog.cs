@@ -117,7 +117,7 @@ namespace ZalriLia.Logs
         {
             try
             {
-               log.Error(message, exception);
+                log.Error(message, exception);
             }
             catch { }
         }
